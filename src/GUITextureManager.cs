@@ -1,0 +1,37 @@
+using UnityEngine;
+
+[System.Serializable]
+public class GUITextureManager : MonoBehaviour
+{
+	
+	/// <summary>
+	/// Width and height go in first, so the x and y worked out from them come to 0 and the texture
+	/// fills the screen.
+	/// </summary>
+	public virtual void  Awake (){
+		
+		transform.position = Vector3.zero;
+		transform.localScale = Vector3.zero;
+		Rect inset = this.GetComponent<GUITexture>().pixelInset;
+		inset.width = Screen.width;
+		this.GetComponent<GUITexture>().pixelInset = inset;
+		inset = this.GetComponent<GUITexture>().pixelInset;
+		inset.height = Screen.height;
+		this.GetComponent<GUITexture>().pixelInset = inset;
+		       
+		       
+		float x = Screen.width - (this.GetComponent<GUITexture>().pixelInset.width);
+		inset = this.GetComponent<GUITexture>().pixelInset;
+		inset.x = x;
+		this.GetComponent<GUITexture>().pixelInset = inset;
+		float y = Screen.height - (this.GetComponent<GUITexture>().pixelInset.height);
+		inset = this.GetComponent<GUITexture>().pixelInset;
+		inset.y = y;
+		this.GetComponent<GUITexture>().pixelInset = inset;
+		
+	}
+	
+	
+	
+	
+}

@@ -1,0 +1,36 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class TrafficManager : MonoBehaviour
+{
+    public GameObject[] Tandas;
+    public float time;
+    private int i;
+    private int j;
+    public GameObject[] Nitros;
+    public float nitroTimeMIN;
+    public float nitroTimeMAX;
+
+    public void InstanciaTrafico()
+    {
+        i = UnityEngine.Random.Range(0, Tandas.Length);
+        Instantiate(Tandas[i]);
+    }
+
+    public void InstanciaNitro()
+    {
+        j = UnityEngine.Random.Range(0, Nitros.Length);
+        Instantiate(Nitros[j]);
+    }
+
+    /// <summary>
+    /// Main is not one of Unity's message names, so nothing shown calls it. The nitro interval is
+    /// drawn once, so nitros then spawn at that fixed rate.
+    /// </summary>
+    public void Main()
+    {
+        InvokeRepeating("InstanciaTrafico", 0f, time);
+        InvokeRepeating("InstanciaNitro", 0f, UnityEngine.Random.Range(nitroTimeMIN, nitroTimeMAX));
+    }
+}
