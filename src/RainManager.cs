@@ -79,10 +79,10 @@ public class RainManager : MonoBehaviour
         }
         else
         {
-            // The arguments are reversed from the rain branch: the result stays near the current
-            // density and moves toward fogInit only by timeChangeFog * deltaTime of the gap.
-            RenderSettings.fogDensity = Mathf.Lerp(fogInit, RenderSettings.fogDensity, timeChangeFog * Time.deltaTime);
-            FX_Rain.GetComponent<AudioSource>().volume = Mathf.Lerp(0, FX_Rain.GetComponent<AudioSource>().volume, timeChangeFog * Time.deltaTime);
+            // Without rain, density eases back toward fogInit, and the rain volume toward 0, the same
+            // way.
+            RenderSettings.fogDensity = Mathf.Lerp(RenderSettings.fogDensity, fogInit, timeChangeFog * Time.deltaTime);
+            FX_Rain.GetComponent<AudioSource>().volume = Mathf.Lerp(FX_Rain.GetComponent<AudioSource>().volume, 0, timeChangeFog * Time.deltaTime);
         }
     }
 }

@@ -25,10 +25,9 @@ public class TrafficManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Main is not one of Unity's message names, so nothing shown calls it. The nitro interval is
-    /// drawn once, so nitros then spawn at that fixed rate.
+    /// The nitro interval is drawn once, so nitros then spawn at that fixed rate.
     /// </summary>
-    public void Main()
+    public void Start()
     {
         InvokeRepeating("InstanciaTrafico", 0f, time);
         InvokeRepeating("InstanciaNitro", 0f, UnityEngine.Random.Range(nitroTimeMIN, nitroTimeMAX));

@@ -73,18 +73,17 @@ public class TranslateA : MonoBehaviour
             }
             if (Mathf.Abs(speedAux) - Mathf.Abs(speed) < 50)
             {
-                speed += 15 * Time.deltaTime;
+                speed += freno * Time.deltaTime;
             }
         }
         else
         {
             flag2 = false;
         }
-        // The car accelerates at a fixed 5 per second toward -speedMaxima. aceleracion and freno
-        // are not read here.
+        // The car accelerates at aceleracion per second toward -speedMaxima.
         if (speed > -speedMaxima)
         {
-            speed -= 5 * Time.deltaTime;
+            speed -= aceleracion * Time.deltaTime;
         }
 
         this.transform.Translate(-Vector3.forward * Time.deltaTime * speed);
