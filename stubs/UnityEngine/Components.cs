@@ -57,9 +57,8 @@ namespace UnityEngine
 		public bool isTrigger;
 		internal Vector3 min => transform.position + center - size / 2;
 		internal Vector3 max => transform.position + center + size / 2;
-		internal bool Overlaps(Collider other) =>
-			min.x < other.max.x && other.min.x < max.x && min.y < other.max.y && other.min.y < max.y &&
-			min.z < other.max.z && other.min.z < max.z;
+		internal bool Overlaps(Collider other) => Across(other) && min.y < other.max.y && other.min.y < max.y;
+		internal bool Across(Collider other) => min.x < other.max.x && other.min.x < max.x && min.z < other.max.z && other.min.z < max.z;
 	}
 
 	public class BoxCollider : Collider { }
@@ -72,7 +71,7 @@ namespace UnityEngine
 			float bottom = min.y;
 			transform.position += motion;
 			foreach (var ground in Engine.Active<Collider>().ToList())
-				if (!ground.isTrigger && ground != this && ground.max.y <= bottom + 0.01f && Overlaps(ground))
+				if (!ground.isTrigger && ground != this && ground.max.y <= bottom + 0.01f && min.y < ground.max.y && Across(ground))
 					transform.position += new Vector3(0, ground.max.y - min.y, 0);
 		}
 	}
