@@ -13,7 +13,12 @@ public abstract class GameTest
 	{
 		Engine.Print = printed.Add;
 		Application.systemLanguage = SystemLanguage.English;
-		Host.Start();
+		Restart();
+	}
+
+	protected static void Restart(int width = 800, int height = 480)
+	{
+		Host.Start(width, height);
 		MoreGames.instance = null;
 		TranslateA.speed = 0;
 		TranslatePolice.distance = 0;
@@ -36,6 +41,8 @@ public abstract class GameTest
 	}
 
 	protected static T Get<T>(string name) where T : Component => Host.Find(name).GetComponent<T>();
+
+	protected int Count(string line) => printed.FindAll(printed => printed == line).Count;
 
 	// Runs frames until the condition holds, at most the seconds given.
 	protected static bool RunUntil(System.Func<bool> condition, float seconds)

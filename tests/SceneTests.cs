@@ -31,8 +31,11 @@ public class SceneTests : GameTest
 	public void DoingNothingThePoliceCatchTheCarAndTheMenuLoadsAgain()
 	{
 		Play();
+		PlayerPrefs.SetInt("car", 3);
 		Assert.True(RunUntil(() => Host.Find("GameOver").activeSelf, 120));
 		float caught = Time.timeSinceLevelLoad;
+		Host.Find("Player").SendMessage("OnTriggerEnter", Get<Collider>("Police"));
+		Assert.Equal(1, Count("sound radioPoli on Camara"));
 		Assert.Equal(0.1f, Time.timeScale);
 		Assert.False(Get<Camera>("GuiCamera").enabled);
 		Assert.False(Get<Camera>("Retrovisor").enabled);
@@ -43,5 +46,19 @@ public class SceneTests : GameTest
 		Assert.Equal($"0{seconds / 60}:{seconds % 60:00} min", Get<GUIText>("Timer").text);
 		Assert.Equal(seconds + " POINTS", Get<GUIText>("Points").text);
 		Assert.True(RunUntil(() => Engine.scene == 1, 10));
+		Assert.Equal(0, PlayerPrefs.GetInt("car"));
+	}
+
+	[Theory]
+	[InlineData(5.5f, "00:05 min", "5 POINTS")]
+	[InlineData(75.5f, "01:15 min", "75 POINTS")]
+	public void TheTimerPadsSecondsAndCountsWholeSecondsAsPoints(float seconds, string time, string points)
+	{
+		Play();
+		Get<TranslatePolice>("Police").enabled = false;
+		Assert.True(RunUntil(() => Time.timeSinceLevelLoad >= seconds, 100));
+		Host.Find("Timer").SendMessage("GameOver");
+		Assert.Equal(time, Get<GUIText>("Timer").text);
+		Assert.Equal(points, Get<GUIText>("Points").text);
 	}
 }
