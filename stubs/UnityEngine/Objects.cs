@@ -87,7 +87,7 @@ namespace UnityEngine
 		internal GameObject owner;
 		public GameObject gameObject => owner;
 		public Transform transform => owner.transform;
-		public string tag { get => owner.tag; set => owner.tag = value; }
+		public string tag => owner.tag;
 		public override string name { get => owner.name; set => owner.name = value; }
 		public T GetComponent<T>() where T : Component => owner.GetComponent<T>();
 		public Component GetComponent(Type type) => owner.GetComponent(type);
@@ -119,7 +119,7 @@ namespace UnityEngine
 		Vector3 lossyScale => parent == null ? localScale : Vector3.Scale(parent.lossyScale, localScale);
 
 		public Quaternion localRotation { get => rotationInParent; set => rotationInParent = value.normalized; }
-		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
+		public Vector3 localEulerAngles => localRotation.eulerAngles;
 
 		public Quaternion rotation
 		{
