@@ -13,10 +13,12 @@ public class MenuControl : MonoBehaviour
 	
 	
 	/// <summary>
-	/// The loading image starts hidden and appears only once play is pressed.
+	/// The loading image starts hidden and appears only once play is pressed. The road speed left
+	/// over from the last run is cleared, so the menu traffic and the next run start at rest.
 	/// </summary>
 	public virtual void  Start (){
 		GUITextureLoading.enabled= false;
+		TranslateA.speed = 0;
 		MoreGames.Show();
 		
 		InterstitialControl.ShowDoubleAd();

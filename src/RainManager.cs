@@ -30,8 +30,10 @@ public class RainManager : MonoBehaviour
 
     public void Start()
     {
-        // The fog density at start is the clear-weather value that fog falls back to.
+        // The fog density at start is the clear-weather value that fog falls back to. A storm cut
+        // short by a scene load leaves the static rainFog set, so each scene starts without rain.
         fogInit = RenderSettings.fogDensity;
+        rainFog = false;
         StartCoroutine(WaitRain());
     }
 

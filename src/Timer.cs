@@ -31,15 +31,14 @@ public class Timer : MonoBehaviour
         GetComponent<GUIText>().enabled = true;
         Points.GetComponent<GUIText>().enabled = true;
 
-        // The seconds are zero-padded to two digits. The minutes always get a leading "0", so from
-        // 10 minutes the text reads "010:05".
+        // The minutes and the seconds are zero-padded to two digits.
         if (secondsAux < 10)
         {
-            GetComponent<GUIText>().text = "0" + minutes + ":0" + secondsAux + " min";
+            GetComponent<GUIText>().text = minutes.ToString("00") + ":0" + secondsAux + " min";
         }
         else
         {
-            GetComponent<GUIText>().text = "0" + minutes + ":" + secondsAux.ToString() + " min";
+            GetComponent<GUIText>().text = minutes.ToString("00") + ":" + secondsAux.ToString() + " min";
         }
 
         // The score is whole seconds survived, for example 125 seconds gives 125 points.

@@ -62,9 +62,10 @@ public class TranslateA : MonoBehaviour
 
     public void Update()
     {
-        // Braking works only while moving forward, speed < 0.1, and stops after 50 units have been
-        // shed per press.
-        if (Input.GetMouseButton(0) && speed < 0.1f)
+        // Only the newest road piece, the one that has not yet spawned its successor, changes the
+        // shared speed. Braking works only while moving forward, speed < 0.1, and stops after 50
+        // units have been shed per press.
+        if (!flag && Input.GetMouseButton(0) && speed < 0.1f)
         {
             if (!flag2)
             {
@@ -81,7 +82,7 @@ public class TranslateA : MonoBehaviour
             flag2 = false;
         }
         // The car accelerates at aceleracion per second toward -speedMaxima.
-        if (speed > -speedMaxima)
+        if (!flag && speed > -speedMaxima)
         {
             speed -= aceleracion * Time.deltaTime;
         }

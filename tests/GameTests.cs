@@ -219,4 +219,20 @@ public class GameTests : GameTest
 		Do("wait 15");
 		Assert.InRange(RenderSettings.fogDensity, 0.005f, 0.0051f);
 	}
+
+	[Fact]
+	public void AGameLeftMidStormStartsTheNextOneClearAndAtRest()
+	{
+		Play();
+		Get<TranslatePolice>("Police").enabled = false;
+		Assert.True(RunUntil(() => RainManager.rainFog, 40));
+		Assert.True(TranslateA.speed < -1);
+		Host.Find("Timer").SendMessage("GameOver");
+		Do("wait 1");
+		Assert.Equal(1, Engine.scene);
+		Do("tap 400 240", "wait 2.1", "wait 5");
+		Assert.False(RainManager.rainFog);
+		Assert.InRange(RenderSettings.fogDensity, 0.005f, 0.0051f);
+		Assert.InRange(TranslateA.speed, -26, -24);
+	}
 }
