@@ -20,9 +20,7 @@ public abstract class GameTest
 	{
 		Host.Start(width, height);
 		MoreGames.instance = null;
-		TranslateA.speed = 0;
 		TranslatePolice.distance = 0;
-		RainManager.rainFog = false;
 		Velocimeter.frenandose = false;
 	}
 
