@@ -14,9 +14,8 @@ public class AspectRatio : MonoBehaviour
 	public virtual void  Awake (){
 		transform.position = Vector3.zero;
 		
-		float x = Screen.width - this.GetComponent<GUITexture> ().pixelInset.width - borde;
 		Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-		inset.x = x;
+		inset.x = Screen.width - inset.width - borde;
 		this.GetComponent<GUITexture> ().pixelInset = inset;
 				
 	}
@@ -27,25 +26,22 @@ public class AspectRatio : MonoBehaviour
 	int pos = posicion;
 		
 		if (pos == 0) {
-			float y = Screen.height - this.GetComponent<GUITexture> ().pixelInset.height - borde;
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = Screen.height - inset.height - borde;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 		} else if (pos == 1) {
 				
 			// Mode 1 sits one texture height plus one border below mode 0, e.g. height 600,
 			// texture 100, borde 10 gives y 380.
-			float y = Screen.height - ((this.GetComponent<GUITexture> ().pixelInset.height)*2) - (borde * 2);
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = Screen.height - inset.height * 2 - borde * 2;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 		} else if (pos == 2) {
 			
-			float y = borde;
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = borde;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 				
 		} else if (pos == 3) {
@@ -60,66 +56,57 @@ public class AspectRatio : MonoBehaviour
 			
 			// Screen.height / 2 is integer division, so on an odd height the centre is rounded
 			// down by half a pixel.
-			float y = Screen.height / 2 - this.GetComponent<GUITexture> ().pixelInset.height / 2;
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = Screen.height / 2 - inset.height / 2;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 			
-			float x = borde;
 			inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.x = x;
+			inset.x = borde;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 		} else if (pos == 5) {
 			
 			// Mode 5 puts the bottom edge one texture height above the centre, not the texture
 			// centred on it.
-			float y = Screen.height / 2 + this.GetComponent<GUITexture> ().pixelInset.height  ;
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = Screen.height / 2 + inset.height;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 			
-			float x = Screen.width / 2 - this.GetComponent<GUITexture> ().pixelInset.width / 2;
 			inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.x = x;
+			inset.x = Screen.width / 2 - inset.width / 2;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 		}  else if (pos == 6) {
 			
-			float y = borde;
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = borde;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 			
-			float x = Screen.width / 2 - this.GetComponent<GUITexture> ().pixelInset.width / 2;
 			inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.x = x;
+			inset.x = Screen.width / 2 - inset.width / 2;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 		} else if (pos == 7) {
 			
 			
-			float y = borde ;
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = borde;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 			
-			float x = borde ;
 			inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.x = x;
+			inset.x = borde;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 		} else if (pos == 8) {
 			
 			// Mode 8 is four rows down from the top: height 600, texture 100, borde 10 gives y
 			// 160, and a small screen can push it below zero.
-			float y = Screen.height - ((this.GetComponent<GUITexture> ().pixelInset.height)*4) - (borde * 4);
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = Screen.height - inset.height * 4 - borde * 4;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 		}
 		else

@@ -19,9 +19,8 @@ public class AspectRatioMenu : MonoBehaviour
         Time.timeScale = 1;
 		transform.position = Vector3.zero;
 		
-		float x = Screen.width - this.GetComponent<GUITexture> ().pixelInset.width - borde;
 		Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-		inset.x = x;
+		inset.x = Screen.width - inset.width - borde;
 		this.GetComponent<GUITexture> ().pixelInset = inset;
 				
 	}
@@ -33,97 +32,82 @@ public class AspectRatioMenu : MonoBehaviour
 		 // Mode 0 here is top centre, unlike AspectRatio where mode 0 keeps the right-edge x.
 		 if (pos == 0) {
 			//arriba c
-			 float x = Screen.width / 2 - this.GetComponent<GUITexture>().pixelInset.width / 2;
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.x = x;
+			inset.x = Screen.width / 2 - inset.width / 2;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
-			float y = Screen.height - this.GetComponent<GUITexture> ().pixelInset.height - borde;
 			inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = Screen.height - inset.height - borde;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 		} else if (pos == 1) {
-			float y = Screen.height - ((this.GetComponent<GUITexture> ().pixelInset.height)*2) - (borde * 2);
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = Screen.height - inset.height * 2 - borde * 2;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 		} else if (pos == 2) {
-			float y = borde;
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = borde;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 		} else if (pos == 3) {
 			//center c
-			float y = Screen.height / 2 - this.GetComponent<GUITexture> ().pixelInset.height / 2;
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = Screen.height / 2 - inset.height / 2;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 			
-			float x = Screen.width / 2 - this.GetComponent<GUITexture> ().pixelInset.width / 2;
 			inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.x = x;
+			inset.x = Screen.width / 2 - inset.width / 2;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 		} else if (pos == 4) {
 			//center - izq
-			 float y = Screen.height / 2 - this.GetComponent<GUITexture> ().pixelInset.height / 2;
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = Screen.height / 2 - inset.height / 2;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 			
-			float x = borde;
 			inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.x = x;
+			inset.x = borde;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 		} else if (pos == 5) {
             // The bottom edge lands one texture height above the screen centre; height 600 and
             // texture 80 give y 380.
-            float y = Screen.height/2 + this.GetComponent<GUITexture>().pixelInset.height;
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = Screen.height/2 + inset.height;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 			
-			float x = Screen.width/2 - this.GetComponent<GUITexture>().pixelInset.width/2;
 			inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.x = x;
+			inset.x = Screen.width/2 - inset.width/2;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 		}  else if (pos == 6) {
-			 float y = borde ;
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = borde;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 			
-			float x = Screen.width / 2 - this.GetComponent<GUITexture> ().pixelInset.width / 2;
 			inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.x = x;
+			inset.x = Screen.width / 2 - inset.width / 2;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 		} else if (pos == 7) {
-			float y = borde ;
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = borde;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 			
-			float x = borde ;
 			inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.x = x;
+			inset.x = borde;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 			
 		} else if (pos == 8) {
 			
-			float y = Screen.height - ((this.GetComponent<GUITexture> ().pixelInset.height)*4) - (borde * 4);
 			Rect inset = this.GetComponent<GUITexture> ().pixelInset;
-			inset.y = y;
+			inset.y = Screen.height - inset.height * 4 - borde * 4;
 			this.GetComponent<GUITexture> ().pixelInset = inset;
 		}
 		else

@@ -20,13 +20,11 @@ public class GUITextureManager : MonoBehaviour
 		this.GetComponent<GUITexture>().pixelInset = inset;
 		       
 		       
-		float x = Screen.width - (this.GetComponent<GUITexture>().pixelInset.width);
 		inset = this.GetComponent<GUITexture>().pixelInset;
-		inset.x = x;
+		inset.x = Screen.width - inset.width;
 		this.GetComponent<GUITexture>().pixelInset = inset;
-		float y = Screen.height - (this.GetComponent<GUITexture>().pixelInset.height);
 		inset = this.GetComponent<GUITexture>().pixelInset;
-		inset.y = y;
+		inset.y = Screen.height - inset.height;
 		this.GetComponent<GUITexture>().pixelInset = inset;
 		
 	}
