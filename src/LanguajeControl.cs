@@ -16,7 +16,7 @@ public class LanguajeControl : MonoBehaviour
 		// language falls back to English.
 		idioma = Application.systemLanguage.ToString();
 		
-		this.font = this.GetComponent(typeof(GUIText)) as GUIText;
+		this.font = this.GetComponent<GUIText>();
 	}
 	
 	
@@ -56,10 +56,10 @@ public class LanguajeControl : MonoBehaviour
 		// nostars is never set here, so it stays false and the text is always written.
 		if(!nostars){
 		if(spain){
-			font.text =  string.Empty + SpainText + string.Empty;
+			font.text = SpainText;
 		}
 		else{
-			font.text =  string.Empty + EnglishText + string.Empty;
+			font.text = EnglishText;
 		}
 		}
 	}

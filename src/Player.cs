@@ -26,7 +26,7 @@ public class Player : MonoBehaviour
     public void Start()
     {
         frenoGUI.transform.position = Vector3.zero;
-        controller = (CharacterController)GetComponent(typeof(CharacterController));
+        controller = GetComponent<CharacterController>();
         guardaRailSoundGO.GetComponent<AudioSource>().volume = 0;
         guardaRailParticlesIZQ.GetComponent<ParticleEmitter>().emit = false;
         guardaRailParticlesDCH.GetComponent<ParticleEmitter>().emit = false;

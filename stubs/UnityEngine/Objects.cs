@@ -90,7 +90,6 @@ namespace UnityEngine
 		public string tag => owner.tag;
 		public override string name { get => owner.name; set => owner.name = value; }
 		public T GetComponent<T>() where T : Component => owner.GetComponent<T>();
-		public Component GetComponent(Type type) => owner.GetComponent(type);
 		public void SendMessage(string methodName, object value = null) => owner.SendMessage(methodName, value);
 	}
 
