@@ -37,17 +37,17 @@ public class OnCollision : MonoBehaviour
 		//comprobamos si Rainfog esta habilitado y el objeto es del tunel
 		//si es así se desabilita la lluvia
 		if(RainManager.rainFog){
-			if(other.GetComponent<Collider>().tag == "tunel"){
+			if(other.tag == "tunel"){
 				FX_Rain.GetComponent<ParticleEmitter>().emit = false;
 				FX_Rain.GetComponent<AudioSource>().volume= 0;
 			}
 			
 		}
-		if(other.GetComponent<Collider>().tag == "destroy"){
-			other.GetComponent<Collider>().gameObject.SendMessageUpwards("Destruir");
+		if(other.tag == "destroy"){
+			other.gameObject.SendMessageUpwards("Destruir");
 		}
 		
-		if(other.GetComponent<Collider>().tag == "nitro"){
+		if(other.tag == "nitro"){
 			policeGO.SendMessage("TiempoBala");
 		}
 		
@@ -57,7 +57,7 @@ public class OnCollision : MonoBehaviour
 	//en caso de ser el tunel se habilita la lluvia
 	public virtual void  OnTriggerExit ( Collider  other  ){
 		if(RainManager.rainFog){
-			if(other.GetComponent<Collider>().tag == "tunel"){
+			if(other.tag == "tunel"){
 				// The rain volume comes back at 0.2 here, not at whatever value it had before.
 				FX_Rain.GetComponent<ParticleEmitter>().emit = true;
 				FX_Rain.GetComponent<AudioSource>().volume= 0.2f;
@@ -67,8 +67,8 @@ public class OnCollision : MonoBehaviour
 	}
 	
 	public virtual void  OnTriggerEnter ( Collider  other  ){
-		if(other.GetComponent<Collider>().tag == "car"){
-			other.GetComponent<Collider>().gameObject.SendMessage("FisicaYLuces");
+		if(other.tag == "car"){
+			other.gameObject.SendMessage("FisicaYLuces");
 			
 			choque++;
 			// Range with ints leaves out the top value, so random is 0, 1 or 2, and crash2 is used
@@ -98,7 +98,7 @@ public class OnCollision : MonoBehaviour
 			TranslateA.speed = -0.1f;
 		}
 		// The activeSelf check lets only the first contact with the police trigger game over.
-		if(other.GetComponent<Collider>().tag == "police" && !GameOverGO.activeSelf){
+		if(other.tag == "police" && !GameOverGO.activeSelf){
 			//activamos la pantalla de GameOver cuando nos alcanza la poli
 			GameOverGO.SetActive(true);
 			//desactivamos la camara de la interfaz y la del retrovisor
