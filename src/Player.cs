@@ -19,7 +19,7 @@ public class Player : MonoBehaviour
     public GameObject guardaRailParticlesIZQ2;
     public GameObject guardaRailParticlesDCH2;
     public bool ControlMovil;
-    private bool flag2;
+    private bool braking;
     private float speedAux;
     public GUITexture frenoGUI;
 
@@ -87,9 +87,9 @@ public class Player : MonoBehaviour
             if (TranslateA.speed < 0.1f)
             {
                 Velocimeter.frenandose = true;
-                if (!flag2)
+                if (!braking)
                 {
-                    flag2 = true;
+                    braking = true;
                     speedAux = TranslateA.speed;
                 }
                 // Braking stops once 50 units of speed have been shed since contact began;
@@ -104,7 +104,7 @@ public class Player : MonoBehaviour
         {
             // Leaving the rail resets the braking reference so the next scrape can shed another
             // 50.
-            flag2 = false;
+            braking = false;
             Velocimeter.frenandose = false;
             guardaRailSoundGO.GetComponent<AudioSource>().volume = 0;
             guardaRailParticlesDCH.GetComponent<ParticleEmitter>().emit = false;

@@ -9,9 +9,9 @@ public class TranslateA : MonoBehaviour
     /// </summary>
     [NonSerialized]
     public static float speed;
-    private bool flag;
+    private bool nextSpawned;
     public GameObject[] autovias;
-    private bool flag2;
+    private bool braking;
     private float speedAux;
     private int aceleracion = 5;
     private int freno = 15;
@@ -21,40 +21,40 @@ public class TranslateA : MonoBehaviour
     {
         // The "car" preference raises acceleration and, at levels 3 and 4, the top speed. Other
         // values leave the base 5 and 101.
-        var vol = PlayerPrefs.GetInt("car");
-        if (vol == 1)
+        var carLevel = PlayerPrefs.GetInt("car");
+        if (carLevel == 1)
         {
             aceleracion += 2;
         }
-        else if (vol == 2)
+        else if (carLevel == 2)
         {
             aceleracion += 4;
         }
-        else if (vol == 3)
+        else if (carLevel == 3)
         {
             speedMaxima += 10;
             aceleracion += 8;
         }
-        else if (vol == 4)
+        else if (carLevel == 4)
         {
             speedMaxima += 20;
             aceleracion += 10;
         }
 
-        var rueda = PlayerPrefs.GetInt("freno");
-        if (rueda == 1)
+        var brakeLevel = PlayerPrefs.GetInt("freno");
+        if (brakeLevel == 1)
         {
             freno += 2;
         }
-        else if (rueda == 2)
+        else if (brakeLevel == 2)
         {
             freno += 4;
         }
-        else if (rueda == 3)
+        else if (brakeLevel == 3)
         {
             freno += 6;
         }
-        else if (rueda == 4)
+        else if (brakeLevel == 4)
         {
             freno += 8;
         }
@@ -65,11 +65,11 @@ public class TranslateA : MonoBehaviour
         // Only the newest road piece, the one that has not yet spawned its successor, changes the
         // shared speed. Braking works only while moving forward, speed < 0.1, and stops after 50
         // units have been shed per press.
-        if (!flag && Input.GetMouseButton(0) && speed < 0.1f)
+        if (!nextSpawned && Input.GetMouseButton(0) && speed < 0.1f)
         {
-            if (!flag2)
+            if (!braking)
             {
-                flag2 = true;
+                braking = true;
                 speedAux = speed;
             }
             if (Mathf.Abs(speedAux) - Mathf.Abs(speed) < 50)
@@ -79,22 +79,22 @@ public class TranslateA : MonoBehaviour
         }
         else
         {
-            flag2 = false;
+            braking = false;
         }
         // The car accelerates at aceleracion per second toward -speedMaxima.
-        if (!flag && speed > -speedMaxima)
+        if (!nextSpawned && speed > -speedMaxima)
         {
             speed -= aceleracion * Time.deltaTime;
         }
 
         this.transform.Translate(-Vector3.forward * Time.deltaTime * speed);
-        // Past z 400 each road piece spawns its successor 950 units behind it once; flag keeps it
-        // from spawning more.
-        if (this.transform.position.z > 400 && !flag)
+        // Past z 400 each road piece spawns its successor 950 units behind it once; nextSpawned
+        // keeps it from spawning more.
+        if (this.transform.position.z > 400 && !nextSpawned)
         {
             int i = UnityEngine.Random.Range(0, autovias.Length);
             Instantiate(autovias[i], this.transform.position - new Vector3(0, 0, 950), this.transform.rotation);
-            flag = true;
+            nextSpawned = true;
         }
     }
 

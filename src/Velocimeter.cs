@@ -6,7 +6,7 @@ public class Velocimeter : MonoBehaviour
 {
     Quaternion rotacion;
     float speedAux;
-    bool flag;
+    bool braking;
     [NonSerialized]
     public static bool frenandose;
 
@@ -21,9 +21,9 @@ public class Velocimeter : MonoBehaviour
         // same 50-unit braking limit as TranslateA.
         if ((Input.GetMouseButton(0) || frenandose) && transform.parent.localEulerAngles.y > 85.18819f)
         {
-            if (!flag)
+            if (!braking)
             {
-                flag = true;
+                braking = true;
                 speedAux = TranslateA.speed;
             }
             if (Mathf.Abs(speedAux) - Mathf.Abs(TranslateA.speed) < 50)
@@ -33,7 +33,7 @@ public class Velocimeter : MonoBehaviour
         }
         else
         {
-            flag = false;
+            braking = false;
             if (TranslateA.speed > -100)
             {
                 transform.parent.Rotate(-Vector3.up, 8 * Time.deltaTime);
