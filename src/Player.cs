@@ -119,14 +119,12 @@ public class Player : MonoBehaviour
         {
             frenoGUI.enabled = true;
 
-            float xx = Input.GetTouch(0).position.x;
             var rx = frenoGUI.pixelInset;
-            rx.x = xx;
+            rx.x = Input.GetTouch(0).position.x;
             frenoGUI.pixelInset = rx;
 
-            float yy = Input.GetTouch(0).position.y;
             var ry = frenoGUI.pixelInset;
-            ry.y = yy;
+            ry.y = Input.GetTouch(0).position.y;
             frenoGUI.pixelInset = ry;
         }
         else
