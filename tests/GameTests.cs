@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 7 to 11: driving, traffic and nitro, collisions, the police chase and the weather.
+// Driving, traffic and nitro, collisions, the police chase and the weather.
 public class GameTests : GameTest
 {
 	static Transform Player => Host.Find("Player").transform;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 6: the loading screen, the menu, More Games, the layout, the touch buttons and the menu traffic.
+// The loading screen, the menu, More Games, the layout, the touch buttons and the menu traffic.
 public class MenuTests : GameTest
 {
 	[Fact]

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, part 3 of 4: the built-in components that the scripts use.
+// Stand-in for the Unity engine: the built-in components that the scripts use.
 // There is no sound device, screen or GPU: sounds are printed, lights, particles, animations and
 // textures are plain state, colliders are boxes along the world axes.
 using System.Collections.Generic;

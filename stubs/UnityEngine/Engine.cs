@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, part 4 of 4: not Unity, a plain engine that runs the scripts of src/
+// Stand-in for the Unity engine: not Unity, a plain engine that runs the scripts of src/
 // as Unity would (Awake, Start, Update, coroutines, invokes, messages, triggers, destroy, scene loads),
 // with the statics they read. A host registers scene builders in Engine.Scenes, sets Screen and Input
 // and calls Engine.Frame; nothing is drawn or heard, what would be is printed through Engine.Print.

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, part 1 of 4: its vectors, rotations, rectangles, Mathf and Random.
+// Stand-in for the Unity engine: its vectors, rotations, rectangles, Mathf and Random.
 // Not Unity's code: written from what the scripts of src/ call.
 using System;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, part 2 of 4: objects, components, transforms and behaviours.
+// Stand-in for the Unity engine: objects, components, transforms and behaviours.
 // Not Unity's code: written from what the scripts of src/ call; Engine.cs runs them.
 using System;
 using System.Collections;
